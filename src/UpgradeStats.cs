@@ -9,8 +9,7 @@ public static class UpgradeStats
 {
     static UpgradeStats() 
     {
-       // Number of upgrade steps per item; "stopwatch" has costs but no entry here, so looking it
-       // up throws KeyNotFoundException.
+       // Number of upgrade steps per item, one per cost.
        m_IterationsForEach =  new Dictionary<string, int>()
         {
              { "Laser",5 },
@@ -18,6 +17,7 @@ public static class UpgradeStats
              { "meteorsize",4 },
              { "health", 5 },
              { "triplerocket",4},
+             { "stopwatch",4},
              { "timeslowdown",4}
         };
 

@@ -10,6 +10,8 @@ public class baseupgradescreen : MonoBehaviour {
 	{
         // Expects a child path Title/quit holding a UIButton.
         transform.FindChild("Title").FindChild("quit").GetComponent<UIButton>().OnExecute += OnQuit;
+        foreach (GameObject button in UpgradeButtons)
+            button.GetComponent<UIButton>().OnExecute += OnUpgradeButtonPress;
 	}
 	
 

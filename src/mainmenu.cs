@@ -19,6 +19,7 @@ public class mainmenu : MonoBehaviour {
         
         transform.FindChild("PlayGame").GetComponent<UIButton>().OnExecute += PlayGame;
         TwitterButton = transform.FindChild("Twitter");
+        TwitterButton.GetComponent<UIButton>().OnExecute += Twitter;
         // The ad error handler is hooked only while the ad-removal purchase is not owned.
         if (PlayerPrefs.GetInt(StaticGameVariables.IAdSave) == 0)
         {
@@ -27,6 +28,7 @@ public class mainmenu : MonoBehaviour {
         }
         IABAndroid.init("YOUR_BILLING_PUBLIC_KEY");
         IABAndroidManager.billingSupportedEvent += billingSupportedEvent;
+        DisableAdsSetup();
 
         if (PlayerPrefs.GetInt(StaticGameVariables.IAdSave)!=0)
         {
