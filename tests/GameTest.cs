@@ -16,6 +16,13 @@ public abstract class GameTest
 
 	protected GameTest ()
 	{
+		// The last test's scene goes first, without another frame of its own.
+		foreach (GameObject g in Engine.Objects.ToArray())
+		{
+			g.SetActiveRecursively(false);
+			Object.Destroy(g);
+		}
+		Engine.Frame();
 		PlayerPrefs.DeleteAll();
 		Engine.Log.Clear();
 	}
