@@ -16,7 +16,7 @@ public class ScreenTests : GameTest
 		Assert.Equal(Swipe.SwipeState.OUTGOING, SwipeRoot());
 		Assert.Equal(Vector3.zero, Find("upgrade/Title").transform.localPosition);
 
-		Run("click upgrade/Title/quit", "click upgrade/Title/quit", "wait 1");
+		Run("click upgrade/Title/quit", "wait 1");
 		Assert.True(Gone("upgrade"));
 		Assert.Equal(Swipe.SwipeState.INCOMING, SwipeRoot());
 		Assert.Equal(Vector3.zero, Find("storefront/SwipeRoot").transform.localPosition);
