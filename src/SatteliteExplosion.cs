@@ -28,7 +28,7 @@ public class SatteliteExplosion : MonoBehaviour
 	void Update () 
 	{
 		if(m_Black.color.a < 0.8f)
-			m_Black.color += new Color(1,1,1,1) * Time.deltaTime / Time.timeScale * 1;
+			m_Black.color += new Color(0,0,0,1) * Time.deltaTime / Time.timeScale * 1;
 
 		m_Flash.transform.position = Vector3.zero + new Vector3(0,0,transform.position.z - 5);
 

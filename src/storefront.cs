@@ -32,6 +32,9 @@ public class storefront : ScreenSync
 	
 	private void OnQuitClicked( GameObject sender )
 	{
+		if( Exiting )
+			return;
+		Exiting = true;
 		Application.LoadLevelAdditiveAsync( "ResultScreen" );
 		
 		
@@ -69,6 +72,8 @@ public class storefront : ScreenSync
 	
 	private void UpgradeDefenseButtonClicked( GameObject sender )
 	{
+		if( Exiting )
+			return;
         // The upgrade screen swipes this root back in when it quits.
         baseupgradescreen.PreviousSwipe = transform.FindChild("SwipeRoot").GetComponent<Swipe>();
         Application.LoadLevelAdditiveAsync( "upgrade" );
@@ -95,6 +100,8 @@ public class storefront : ScreenSync
 	
 	private void CustomizeCharacterClicked( GameObject sender )
 	{
+		if( Exiting )
+			return;
         baseupgradescreen.PreviousSwipe = transform.FindChild("SwipeRoot").GetComponent<Swipe>();
         Application.LoadLevelAdditiveAsync( "charactercustomize" );
         characterselect.LastScreenName =  "storefront";

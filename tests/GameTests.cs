@@ -40,6 +40,7 @@ public class GameTests : GameTest
 		Assert.True(GameUIControlCenter.FinalExplosion);
 		Assert.True(UIStuff.Pause);
 		Assert.True(Find<tk2dSprite>("Game/SatteliteExplosion/Blackout").color.a >= 0.8f);
+		Assert.Equal(0, Find<tk2dSprite>("Game/SatteliteExplosion/Blackout").color.r);
 
 		Run("wait 1");
 		Assert.False(UIStuff.Pause);

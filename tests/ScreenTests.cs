@@ -12,7 +12,8 @@ public class ScreenTests : GameTest
 	public void UpgradeDefenseOpensTheUpgradeScreenAndItsQuitBringsTheStoreBack ()
 	{
 		Host.Start("storefront");
-		Run("click storefront/UpgradeDefense", "wait 1");
+		Run("click storefront/UpgradeDefense", "click storefront/UpgradeDefense", "wait 1");
+		Assert.Single(Engine.Log.FindAll(line => line == "scene upgrade loaded"));
 		Assert.Equal(Swipe.SwipeState.OUTGOING, SwipeRoot());
 		Assert.Equal(Vector3.zero, Find("upgrade/Title").transform.localPosition);
 
@@ -60,12 +61,13 @@ public class ScreenTests : GameTest
 	public void QuitLoadsTheResultScreenAndFadesTheStoreOut ()
 	{
 		Host.Start("storefront");
-		Run("wait 1", "click storefront/Quit");
-		Assert.Contains("scene ResultScreen: not a scene of this project", Engine.Log);
+		Run("wait 1", "click storefront/Quit", "click storefront/Quit", "click storefront/CharacterCustomize");
+		Assert.Single(Engine.Log.FindAll(line => line == "scene ResultScreen: not a scene of this project"));
 		Assert.Equal(Swipe.SwipeState.OUTGOING, SwipeRoot());
 		Assert.Equal(1.5f, Find<Fade>("storefront/Background").OutgoingMoveSpeed);
 		Run("wait 0.5");
 		Assert.InRange(Find<tk2dSprite>("storefront/Background").color.a, 0.1f, 0.5f);
+		Assert.True(Gone("characterselect"));
 		Run("wait 0.5");
 		Assert.True(Gone("storefront"));
 		Assert.NotNull(Find("Main Camera"));
