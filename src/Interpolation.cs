@@ -47,7 +47,7 @@ public static class Interpolation
 	/// <summary>
 	/// Multiplies by 1000 and truncates: 1.2345 gives 1234.
 	/// </summary>
-	public static int MillisecondsToSeconds(float TotalTime)
+	public static int SecondsToMilliseconds(float TotalTime)
 	{
 		return (int)(TotalTime * 1000);
 	}
@@ -55,13 +55,13 @@ public static class Interpolation
 	/// <summary>
 	/// Input is in seconds: 75.5 gives "01:15:50". Hours are dropped, so minutes stay 0 to 59.
 	/// </summary>
-	public static string MillisecondsToFormattedString(float ms)
+	public static string SecondsToFormattedString(float totalSeconds)
 	{
-		int totalMs = (int)(ms * 1000);
+		int totalMs = (int)(totalSeconds * 1000);
 		int minutes = totalMs % 3600000 / 60000;
 		int seconds = totalMs % 3600000 % 60000 / 1000;
 		// Fraction is truncated, not rounded: 0.999 gives 99.
-		int hundredths = (int)((ms - (int)ms) * 100);
+		int hundredths = (int)((totalSeconds - (int)totalSeconds) * 100);
 
 		string min = minutes.ToString();
 		if (min.Length == 1)
@@ -281,7 +281,7 @@ public static class Interpolation
 	/// <summary>
 	/// Upper bound is exclusive: (1, 5) returns 1 to 4.
 	/// </summary>
-	public static int RandomIntInRage(int min, int max)
+	public static int RandomIntInRange(int min, int max)
 	{
 		return rand.Next(min, max);
 	}

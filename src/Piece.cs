@@ -18,7 +18,7 @@ public class Piece : MonoBehaviour {
 		dir.x = Interpolation.RandomFloatInRange(-1,1);
 		dir.y = Interpolation.RandomFloatInRange(1,3);
 		// Upper bound is exclusive, so this picks debris_1 to debris_4.
-		GetComponent<tk2dSprite>().SpriteName = "debris_" + Interpolation.RandomIntInRage(1,5);
+		GetComponent<tk2dSprite>().SpriteName = "debris_" + Interpolation.RandomIntInRange(1,5);
 
 		// Adds between 1 and 3 to every axis, on top of the prefab scale.
 		transform.localScale += Vector3.one * Interpolation.RandomFloatInRange(1,3);

@@ -25,7 +25,7 @@ public class RuleTests : GameTest
 	[Fact]
 	public void FormattedTimeIsMinutesSecondsHundredths ()
 	{
-		Assert.Equal("01:15:50", Interpolation.MillisecondsToFormattedString(75.5f));
+		Assert.Equal("01:15:50", Interpolation.SecondsToFormattedString(75.5f));
 	}
 
 	[Fact]
@@ -41,7 +41,7 @@ public class RuleTests : GameTest
 		bool sawFour = false;
 		for (int i = 0; i < 1000; i++)
 		{
-			int n = Interpolation.RandomIntInRage(1, 5);
+			int n = Interpolation.RandomIntInRange(1, 5);
 			Assert.InRange(n, 1, 4);
 			sawFour |= n == 4;
 		}
