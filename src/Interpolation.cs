@@ -180,20 +180,18 @@ public static class Interpolation
 
 	public static Vector3 LinearMoveTowardsNoTimeScale(Vector3 origin, Vector3 target, float speed)
 	{
-		float s = speed;
-		
 		if (origin == target)
 			return target;
 		
 		Vector3 prevOrigin = origin;
 		Vector3 dir = target - origin;
 		dir.Normalize();
-		dir *= s;
+		dir *= speed;
 		
 		origin += dir;
 		
 		// Make sure we don't overshoot
-		if ((target - origin).magnitude < s)
+		if ((target - origin).magnitude < speed)
 		{
 			origin = target;
 		}
@@ -303,11 +301,7 @@ public static class Interpolation
 
 	public static float RoundToSignificance(float number, float significance)
 	{
-		float temp = 0f;
-		temp = number / significance;
-		temp = Mathf.Round(temp);
-		float result = temp * significance;
-		return result;
+		return Mathf.Round(number / significance) * significance;
 	}
 
 	#region Fast Random 
