@@ -39,10 +39,10 @@ public static class UpgradeStats
 	{
 		get
 		{
-			int PercentToStart = PlayerPrefs.GetInt( "meteorsize" );
+			int level = PlayerPrefs.GetInt( "meteorsize" );
 			// Fraction of the way through meteor size steps: level 2 of 4 gives 0.5. An unset key
 			// reads as 0.
-			return ( float )PercentToStart/( float )m_IterationsForEach[ "meteorsize" ];
+			return ( float )level/m_IterationsForEach[ "meteorsize" ];
 		}
 	}
 	
@@ -52,8 +52,8 @@ public static class UpgradeStats
 		{
 			// Offset by one so level 0 still gives a nonzero value: level 0 of 5 gives 1/6, level
 			// 5 gives 1.
-			int PercentToStart = PlayerPrefs.GetInt( "Laser" )+1;
-			return ( float )PercentToStart/( float )( ( float )m_IterationsForEach[ "Laser" ]+1 );
+			int steps = PlayerPrefs.GetInt( "Laser" )+1;
+			return ( float )steps/( m_IterationsForEach[ "Laser" ]+1 );
 		}
 	}
 	
@@ -61,8 +61,7 @@ public static class UpgradeStats
 	{
 		get
 		{
-			int PercentToStart = PlayerPrefs.GetInt( "magnet" );
-			return PercentToStart;
+			return PlayerPrefs.GetInt( "magnet" );
 		}
 	}
 
@@ -110,9 +109,9 @@ public static class UpgradeStats
 		return UpgradeCosts[name].Cost[CurrentArrayNumber];
 	}
 	
-	public static int GetIterations( string idx )
+	public static int GetIterations( string name )
 	{
-		return m_IterationsForEach[idx];
+		return m_IterationsForEach[name];
 	}
 	
 	public static Dictionary<string , int> m_IterationsForEach;
