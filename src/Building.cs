@@ -102,7 +102,6 @@ public class Building : MonoBehaviour
 	public void SetHealth(int health)
 	{
 		int status = this.BuildingStatus;
-		int new_status = health;
 
 		// Sound plays when the stage rises, or on a repeat hit at stage 3.
 		if (status < health || (status == health && health == 3)) {
@@ -110,19 +109,19 @@ public class Building : MonoBehaviour
 				}
 
 		// There is no stage 4, so a hit at stage 3 leaves sprite and collider unchanged.
-		if (new_status >= 4)
+		if (health >= 4)
 						return;
 
 		float old_size = GetComponent<MeshRenderer>().bounds.size.y;
-		sprite.SpriteName = BuildingID + new_status.ToString();
+		sprite.SpriteName = BuildingID + health.ToString();
 		sprite.Build();
 
 		float new_size = GetComponent<MeshRenderer>().bounds.size.y;
 
-		float lerp = new_size / old_size;
+		float ratio = new_size / old_size;
 		
 		BoxCollider Collider = transform.GetComponent<BoxCollider>();
-		Collider.size = new Vector3(Collider.size.x, Collider.size.y * lerp, Collider.size.z);
+		Collider.size = new Vector3(Collider.size.x, Collider.size.y * ratio, Collider.size.z);
 		
 		// Moves the centre down by half the lost height so the base stays put: max 10 and size 6
 		// give centre -2.
@@ -173,11 +172,7 @@ public class Building : MonoBehaviour
 
 	void SetInitialFrame()
 	{
-		string s = "1";
-
-		string n = buildingName.ToLower();
-
-		sprite.SpriteName = n + s;
+		sprite.SpriteName = buildingName.ToLower() + "1";
 		
 		Vector3 v = GetComponent<MeshRenderer>().bounds.size;
 		v.x /= transform.localScale.x;
