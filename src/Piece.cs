@@ -3,7 +3,7 @@ using UnityEngine;
 public class Piece : MonoBehaviour {
 
 	public GameObject Smoke;
-	private int CreateEvery0 = 0;
+	private int SmokeCountdown = 0;
 	
 	public Vector3 dir;
 	public Vector3 position;
@@ -39,13 +39,13 @@ public class Piece : MonoBehaviour {
 			Destroy(gameObject);
 		
 		// Every 10 frames, create a smoke trail at that point
-		if((CreateEvery0--) < 0)
+		if((SmokeCountdown--) < 0)
 		{
 			// Tested at 10 down to -1 before firing again, so a puff appears every 12 frames.
-			CreateEvery0 = 10;
-			GameObject tsm = Instantiate(this.Smoke, transform.position + new Vector3(0,0,0.1f), Quaternion.identity) as GameObject;
-			tsm.transform.parent = transform.parent;
-			tsm.transform.localScale = transform.localScale * 0.75f;
+			SmokeCountdown = 10;
+			GameObject puff = Instantiate(this.Smoke, transform.position + new Vector3(0,0,0.1f), Quaternion.identity) as GameObject;
+			puff.transform.parent = transform.parent;
+			puff.transform.localScale = transform.localScale * 0.75f;
 		}
 	
 

@@ -97,8 +97,8 @@ public class Upgrades : ScreenSync{
 	{
 		ResetUpgradePositions();
 		
-		tk2dSprite m_DarkSprite = transform.FindChild( "darkbg" ).GetComponent<tk2dSprite>();
-		Color CColor = m_DarkSprite.color;
+		tk2dSprite darkSprite = transform.FindChild( "darkbg" ).GetComponent<tk2dSprite>();
+		Color darkColor = darkSprite.color;
 		// While swiping out the collider is dropped so no further touches land, and the dark
 		// backdrop fades to clear; the object is destroyed only when alpha reaches exactly 0.
 		if( GetComponentInChildren<Swipe>().SwipesState == Swipe.SwipeState.OUTGOING )
@@ -107,9 +107,9 @@ public class Upgrades : ScreenSync{
             {
                 Destroy(this.GetComponent<BoxCollider>());
             }
-			CColor.a = Interpolation.LinearMoveTowards( CColor.a , 0.0f , 5.8f );
+			darkColor.a = Interpolation.LinearMoveTowards( darkColor.a , 0.0f , 5.8f );
 
-			if( CColor.a == 0.0f )
+			if( darkColor.a == 0.0f )
 			{
 				Destroy( this.gameObject );
 				
@@ -121,9 +121,9 @@ public class Upgrades : ScreenSync{
 		}
 		else
 		{
-			CColor.a = Interpolation.LinearMoveTowards( CColor.a, 0.8f,1.8f );
+			darkColor.a = Interpolation.LinearMoveTowards( darkColor.a, 0.8f,1.8f );
 		}
-		m_DarkSprite.color = CColor;
+		darkSprite.color = darkColor;
         MineralCount.GetComponent<Numbers>().DisplayNumber = PlayerPrefs.GetInt("Minerals").ToString();
 	}
 	

@@ -37,22 +37,22 @@ public class baseupgradescreen : MonoBehaviour {
 
     private void OnUpgradeButtonPress( GameObject sender )
     {
-        GameObject tmp = Instantiate( UpgradeWindowDetails,new Vector3(0,0,0),Quaternion.identity ) as GameObject;
+        GameObject window = Instantiate( UpgradeWindowDetails,new Vector3(0,0,0),Quaternion.identity ) as GameObject;
 
-        tmp.transform.parent = this.transform;
-        tmp.transform.localPosition = new Vector3(0.0f, -0.8f, -30);
-        tmp.GetComponent<UpgradeWindowDetails>().Description = sender.GetComponent<UpgradeButton>().Description;
-        tmp.GetComponent<UpgradeWindowDetails>().Title = sender.name;
-        tmp.GetComponent<UpgradeWindowDetails>().UpgradeType = sender.GetComponent<UpgradeButton>().UpgradeType;
+        window.transform.parent = this.transform;
+        window.transform.localPosition = new Vector3(0.0f, -0.8f, -30);
+        window.GetComponent<UpgradeWindowDetails>().Description = sender.GetComponent<UpgradeButton>().Description;
+        window.GetComponent<UpgradeWindowDetails>().Title = sender.name;
+        window.GetComponent<UpgradeWindowDetails>().UpgradeType = sender.GetComponent<UpgradeButton>().UpgradeType;
         UpgradeBit.UpgradeType UpType = sender.GetComponent<UpgradeButton>().UpgradeType;
-        tmp.GetComponent<Swipe>().OnStartOutTransition += OnTransitionedOut;
+        window.GetComponent<Swipe>().OnStartOutTransition += OnTransitionedOut;
         // Builds one slot per upgrade step, then shades as many as the saved level.
-        tmp.transform.FindChild( "UpgradeSets" ).GetComponent<UpgradeSets>().BuildSet
+        window.transform.FindChild( "UpgradeSets" ).GetComponent<UpgradeSets>().BuildSet
         ( 
          UpgradeStats.m_IterationsForEach[UpgradeBit.UpgradeToSave( UpType )]
         );
 
-        tmp.transform.FindChild( "UpgradeSets" ).GetComponent<UpgradeSets>().SetShaded( UpgradeStats.ShadedBits(UpType) );
+        window.transform.FindChild( "UpgradeSets" ).GetComponent<UpgradeSets>().SetShaded( UpgradeStats.ShadedBits(UpType) );
         sender.GetComponent<UpgradeButton>().Selected = true;
         ActiveButton = sender;
     }

@@ -40,8 +40,8 @@ public class characterselect : ScreenSync
         GetComponent<Swipe>().OnInTransition += OnTransitionIn;
         GetComponent<Swipe>().OnOutTransition += OnOutTransition;
 
-        UIButton[] test = transform.FindChild("BaseCharacterButtons" ).GetComponentsInChildren<UIButton>();
-		foreach( UIButton btn in test )
+        UIButton[] buttons = transform.FindChild("BaseCharacterButtons" ).GetComponentsInChildren<UIButton>();
+		foreach( UIButton btn in buttons )
 		{
 			btn.OnExecute += OnClick;
 			

@@ -93,9 +93,9 @@ public class storefront : ScreenSync
 	
 	private void PurchasePoints(GameObject _Sender)
 	{
-        GameObject tmp = Instantiate( PointPurchase ) as GameObject;
-        tmp.transform.parent = this.transform;
-        tmp.transform.localPosition = new Vector3(0, -0.788654f, -10.39091f);
+        GameObject window = Instantiate( PointPurchase ) as GameObject;
+        window.transform.parent = this.transform;
+        window.transform.localPosition = new Vector3(0, -0.788654f, -10.39091f);
     }
 	
 	private void CustomizeCharacterClicked( GameObject sender )
